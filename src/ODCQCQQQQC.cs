@@ -10,7 +10,7 @@ namespace EasyRoads3DEditor
 	{
 		public static int traceInt = 0;
 		
-		public static ODDCODCDDQ so_editor;
+		public static ProfileCurveEditor so_editor;
 		public static int sideObject;
 		
 		public static int selectedNode = -1;
@@ -33,15 +33,14 @@ namespace EasyRoads3DEditor
 				if (EditorUtility.DisplayDialog("Geometry Editor", "Would you like to save the changes made to this object", "yes","no"))
 				{
 					so.nodeList.Clear();
+					so.nodeList.AddRange(so_editor.points);
 					
-					// A closed shape is saved with its first node repeated at the end. This also
-					// appends to the editor's own list.
+					// A closed shape is saved with its first node repeated at the end, in
+					// so.nodeList only.
 					if (so_editor.closed)
 					{
-						so_editor.OQQOQDOQDC.Add(so_editor.OQQOQDOQDC[0]);
+						so.nodeList.Add(so_editor.points[0]);
 					}
-					
-					so.nodeList.AddRange(so_editor.OQQOQDOQDC);
 				}		
 				
 				
@@ -50,7 +49,7 @@ namespace EasyRoads3DEditor
 			
 		}
 
-		public static void OQCOODDQQO(int index, ODODDQQO soi, GameObject sso_go, ODDCODCDDQ editor)
+		public static void OQCOODDQQO(int index, ODODDQQO soi, GameObject sso_go, ProfileCurveEditor editor)
 		{
 			so_go = sso_go;
 			so = soi;
@@ -88,7 +87,7 @@ namespace EasyRoads3DEditor
 				
 				int current = so_editor.selectedNode;
 				//initialize the itemList
-				string[] itemList = new string[so_editor.OQQOQDOQDC.Count];
+				string[] itemList = new string[so_editor.points.Count];
 				
 				for (int j = 0;j < itemList.Length; j++)
 				{
@@ -101,9 +100,9 @@ namespace EasyRoads3DEditor
 				// index.
 				if (selected != current)
 				{
-					var temp = so_editor.OQQOQDOQDC[selected];
-					so_editor.OQQOQDOQDC[selected] = so_editor.OQQOQDOQDC[current];
-					so_editor.OQQOQDOQDC[current] = temp;
+					var temp = so_editor.points[selected];
+					so_editor.points[selected] = so_editor.points[current];
+					so_editor.points[current] = temp;
 				}			
 				
 				if (selectedNode != so_editor.selectedNode)
@@ -117,7 +116,7 @@ namespace EasyRoads3DEditor
 				
 				GUILayout.Space(5);
 				
-				Vector2 vec = so_editor.OQQOQDOQDC[so_editor.selectedNode];
+				Vector2 vec = so_editor.points[so_editor.selectedNode];
 				Vector2 cacheVec = vec;
 				EditorGUILayout.BeginHorizontal();
 				GUILayout.Label(new GUIContent("X: ", ""), GUILayout.Width(75));
@@ -131,7 +130,7 @@ namespace EasyRoads3DEditor
 				
 				// Written back on every pass, but only a real difference marks the shape as
 				// changed.
-				so_editor.OQQOQDOQDC[so_editor.selectedNode] = vec;
+				so_editor.points[so_editor.selectedNode] = vec;
 				
 				if (vec != cacheVec)
 				{
@@ -158,14 +157,14 @@ namespace EasyRoads3DEditor
 			so_go = (GameObject)EditorGUILayout.ObjectField(so_go, typeof(GameObject), false, GUILayout.Width(100));
 			EditorGUILayout.EndHorizontal();
 			
-			// A new trace object replaces all nodes and clears the selection. This path always
-			// traces with axis argument 2 and a different method from the offset and axis paths.
+			// A new trace object replaces all nodes and clears the selection. It is traced on the
+			// axis that "Trace on:" shows.
 			if (cacheObject != so_go)
 			{	
-				so_editor.OQQOQDOQDC.Clear();
+				so_editor.points.Clear();
 				so_editor.selectedNode = -1;
 				so_editor.selectedNodes.Clear();
-				List<Vector2> tracedNodes = ODDCODCDDQ.ODCDOQCCDD(2, so_go, traceOffset);
+				List<Vector2> tracedNodes = ProfileCurveEditor.TraceProfile(traceInt, so_go, traceOffset);
 				if (tracedNodes != null)
 				{
 					// A trace needs at least two nodes to be used. Otherwise the list is left
@@ -173,7 +172,7 @@ namespace EasyRoads3DEditor
 					if (tracedNodes.Count > 1)
 					{
 						so_editor.isChanged = true;
-						so_editor.OQQOQDOQDC = tracedNodes;
+						so_editor.points = tracedNodes;
 						so_editor.FrameSelected(rect);
 					}
 				}
@@ -211,18 +210,18 @@ namespace EasyRoads3DEditor
 			// Changing the offset re-traces at once, discarding manual edits.
 			if (cacheOffset != traceOffset)
 			{
-				so_editor.OQQOQDOQDC.Clear();
+				so_editor.points.Clear();
 				so_editor.selectedNode = -1;
 				so_editor.selectedNodes.Clear();
-				List<Vector2> tracedNodes = ODDCODCDDQ.ODQDDQOOCQ(traceInt, so_go, traceOffset);
+				List<Vector2> tracedNodes = ProfileCurveEditor.GetProfilePoints(traceInt, so_go, traceOffset);
 				if (tracedNodes != null)
 				{
 					if (tracedNodes.Count > 1)
 					{
 						so_editor.isChanged = true;
 						
-						so_editor.OQQOQDOQDC.Clear();
-						so_editor.OQQOQDOQDC = tracedNodes;
+						so_editor.points.Clear();
+						so_editor.points = tracedNodes;
 						so_editor.FrameSelected(rect);
 					}
 				}
@@ -235,17 +234,17 @@ namespace EasyRoads3DEditor
 			EditorGUILayout.EndHorizontal();
 			if (traceInt != cacheTraceInt)
 			{
-				so_editor.OQQOQDOQDC.Clear();
+				so_editor.points.Clear();
 				so_editor.selectedNode = -1;
 				so_editor.selectedNodes.Clear();
-				List<Vector2> tracedNodes = ODDCODCDDQ.ODQDDQOOCQ(traceInt, so_go, traceOffset);
+				List<Vector2> tracedNodes = ProfileCurveEditor.GetProfilePoints(traceInt, so_go, traceOffset);
 				if (tracedNodes != null)
 				{
 					if (tracedNodes.Count > 1)
 					{
 						so_editor.isChanged = true;
-						so_editor.OQQOQDOQDC.Clear();
-						so_editor.OQQOQDOQDC = tracedNodes;
+						so_editor.points.Clear();
+						so_editor.points = tracedNodes;
 						so_editor.FrameSelected(rect);
 					}
 					else
@@ -274,7 +273,7 @@ namespace EasyRoads3DEditor
 			GUILayout.Space(80);
 			if (GUILayout.Button("Auto Connect", GUILayout.Width(90)))
 			{
-				so_editor.OQQOQDOQDC = ODDCODCDDQ.OOCOCDCQQC(so_editor.OQQOQDOQDC, so_editor.selectedNode);
+				so_editor.points = ProfileCurveEditor.SortByNearest(so_editor.points, so_editor.selectedNode);
 			}
 			EditorGUILayout.EndHorizontal();
 			
@@ -290,16 +289,16 @@ namespace EasyRoads3DEditor
 				so_editor.isChanged = true;
 				// Mirroring reverses point order. The reverse afterwards restores the original
 				// winding so faces keep pointing the same way.
-				so_editor.OQQOQDOQDC = ODDCODCDDQ.OOCDQCCOQD(so_editor.OQQOQDOQDC, 0);
-				so_editor.OQQOQDOQDC.Reverse();
+				so_editor.points = ProfileCurveEditor.MirrorPoints(so_editor.points, 0);
+				so_editor.points.Reverse();
 			}
 			
 			if (GUILayout.Button("Mirror Vertcially", GUILayout.Width(175)))
 			{
 				
 				so_editor.isChanged = true;
-				so_editor.OQQOQDOQDC = ODDCODCDDQ.OOCDQCCOQD(so_editor.OQQOQDOQDC, 1);
-				so_editor.OQQOQDOQDC.Reverse();
+				so_editor.points = ProfileCurveEditor.MirrorPoints(so_editor.points, 1);
+				so_editor.points.Reverse();
 			}
 			
 			EditorGUILayout.Space();
@@ -309,7 +308,7 @@ namespace EasyRoads3DEditor
 				
 				so_editor.isChanged = true;
 				// Reversing the node order flips which side the faces point to.
-				so_editor.OQQOQDOQDC.Reverse();
+				so_editor.points.Reverse();
 			}
 						
 			GUILayout.Space(30);
@@ -321,12 +320,12 @@ namespace EasyRoads3DEditor
 		public static void OODQDCODDC ()
 		{
 			so.nodeList.Clear();					
-			// Appends the closing copy of the first node, so saving twice in a row adds it twice.
+			so.nodeList.AddRange(so_editor.points);
+			// Only so.nodeList gets the closing copy of the first node, so saving again stores it once.
 			if (so_editor.closed)
 			{
-				so_editor.OQQOQDOQDC.Add(so_editor.OQQOQDOQDC[0]);
+				so.nodeList.Add(so_editor.points[0]);
 			}
-			so.nodeList.AddRange(so_editor.OQQOQDOQDC);
 			
 			// Clearing the flag stops the close dialog from asking again.
 			so_editor.isChanged = false;

@@ -155,6 +155,15 @@ namespace EasyRoads3DEditor
             }
             return false;
         }
+        /// <summary>
+        /// Runs after the stored key was read: the online status and version check, then the check
+        /// of the key that OCCDOQQOOO.OQCQOCOQCO rebuilt.
+        /// </summary>
+        public static void ODCQCQCOOC()
+        {
+            OODDQOQOQQ.OQCCQCQCCQ();
+            OCCDOQQOOO.ODOQDQOQDQ(OOQOCQODOQ.OQDOCODDQO);
+        }
         public static void ExportTerrain()
         {
             Terrain terrain = Terrain.activeTerrain;
@@ -185,6 +194,20 @@ namespace EasyRoads3DEditor
             }
 
             trianglesTertmp = new int[(width - 1) * (height - 1) * 6];
+            // Two triangles for each heightmap cell, wound as Unity winds them.
+            int t = 0;
+            for (l = 0; l < height - 1; l++)
+            {
+                for (k = 0; k < width - 1; k++)
+                {
+                    trianglesTertmp[t++] = l * width + k;
+                    trianglesTertmp[t++] = (l + 1) * width + k;
+                    trianglesTertmp[t++] = (l + 1) * width + k + 1;
+                    trianglesTertmp[t++] = l * width + k;
+                    trianglesTertmp[t++] = (l + 1) * width + k + 1;
+                    trianglesTertmp[t++] = l * width + k + 1;
+                }
+            }
             string objName = "terrainObj";
             meshstring.Append("\n");
             meshstring = TesterObjStringBuilder(meshstring, numwidth, objName, verticesTertmp, trianglesTertmp);

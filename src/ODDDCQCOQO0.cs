@@ -362,10 +362,12 @@ Debug.Log( "Debug: d10 result 3" );   }
  }
 
  /// <summary>
- /// The arrays are released, but initialized stays true. The next init therefore skips the scene
- /// search and keeps roadObject.
+ /// The arrays are released and initialized is reset, so the next init searches the scene for the
+ /// terrain and takes the selected road again.
  /// </summary>
  public static void DoDestroy () {
+  initialized = false;
+
   terrains = null;
 
   terrain = null;
@@ -440,6 +442,56 @@ Debug.Log( "Debug: d10 result 3" );   }
    terrainPosX = terrain.gameObject.transform.position.x;
 
    terrainPosZ = terrain.gameObject.transform.position.z;
+  }
+ }
+
+ /// <summary>
+ /// Process terrain: levels the terrain under the road and the indent beside it to the road's
+ /// height, blends the surround toward it and, when chosen, removes the trees and detail there.
+ /// </summary>
+ public static void OCQDCDQDDQ () {
+  UnityEngine.MeshFilter meshFilter = (UnityEngine.MeshFilter) roadObject.GetComponent(typeof( UnityEngine.MeshFilter ));
+
+  // The road rays of OCDCQCOODD hit layer 30 only, so for the run the road lies on that layer with
+  // a collider of its mesh.
+  int roadLayer = roadObject.layer;
+
+  UnityEngine.MeshCollider addedCollider = null;
+
+  if (((UnityEngine.MeshCollider) roadObject.GetComponent(typeof( UnityEngine.MeshCollider )) == (UnityEngine.MeshCollider) null)) {
+  addedCollider = (UnityEngine.MeshCollider) roadObject.AddComponent(typeof( UnityEngine.MeshCollider ));
+
+  addedCollider.sharedMesh = meshFilter.sharedMesh;
+  }
+
+  roadObject.layer = 30;
+
+  try {
+   UnityEngine.Texture2D tex = OCDCQCOODD( meshFilter.sharedMesh, ref roadHeights );
+
+   UnityEngine.Texture2D indentTex = ODCOOODCOD( tex, 0, ref roadHeights );
+
+   OCCODCDCDC( tex, roadHeights );
+
+   ODQQQDDQDQ( indentTex, roadHeights, indentMask, ref spareMap );
+
+   ODCOOODCOD( tex, 1, ref roadHeights );
+
+   OQDCQQDCOQ.ODQCOOOODQ( tex, surroundMask, spareMap, surroundAlpha, mapWidth, mapHeight, accuracy, surroundRange, terrainData );
+
+   if (removeTrees) {
+   OCCDOQQOOO.OCODQOOOOQ( ref terrainData, indentMask, surroundMask, mapWidth, mapHeight, accuracy );
+   }
+
+   if (removeDetail) {
+   OQCCDOODDD.OCDCDQDQQD( ref terrainData, indentMask, surroundMask );
+   }
+  } finally {
+  roadObject.layer = roadLayer;
+
+   if ((addedCollider != (UnityEngine.MeshCollider) null)) {
+   UnityEngine.Object.DestroyImmediate( addedCollider );
+   }
   }
  }
 

@@ -77,6 +77,27 @@ namespace EasyRoads3DEditor {
 			OCCCCCOQOD.OQCCDDDOQC();
 		}
 		
+		// Spreads the key OOQOCQODOQ.OQDOCODDQO over the stored values, one per name in
+		// OCCCCCOQOD.ODOCDDODDD: value i holds character i at position OCCDOQQOOO.OCDQCDCCDC[i],
+		// the rest drawn from OODDQOQOQQ.ODQDOCDQDQ, so that OCCDOQQOOO.OQCQOCOQCO reads the key back.
+		public static void OCOODOCDDO() {
+			string key = OOQOCQODOQ.OQDOCODDQO;
+			string chars = OODDQOQOQQ.ODQDOCDQDQ;
+			OOQQQCOQDO.OQDQQQOQCQ = new string[OCCCCCOQOD.ODOCDDODDD.Length];
+			for (int i=0; i<OOQQQCOQDO.OQDQQQOQCQ.Length; i++) {
+				// Past the key's end a value is no longer than its index, so the reader skips it.
+				int length = i < key.Length ? Math.Max(i, OCCDOQQOOO.OCDQCDCCDC[i]) + 1 : i;
+				char[] value = new char[length];
+				for (int c=0; c<length; c++) {
+					value[c] = chars[UnityEngine.Random.Range(0, chars.Length)];
+				}
+				if (i < key.Length) {
+					value[OCCDOQQOOO.OCDQCDCCDC[i]] = key[i];
+				}
+				OOQQQCOQDO.OQDQQQOQCQ[i] = new string(value);
+			}
+		}
+		
 		public static void ODQCOOOODQ( Texture2D tex, float[,] OCCODDODCC, float[,] OQODCDOQQD, float[,] OODOQCODOD, int mapWidth, int mapHeight, int accuracy, int OQQCDDCOQD, TerrainData OODDDQQDOD ) {
 			// Get terrain heights from terrain
 			float[,] height = OODDDQQDOD.GetHeights(0,0,OODDDQQDOD.heightmapHeight,OODDDQQDOD.heightmapWidth);

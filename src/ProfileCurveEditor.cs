@@ -33,14 +33,13 @@ namespace EasyRoads3DEditor
         private Vector2 defaultScale = new Vector2(150, -150);
 
         /// <summary>
-        /// FrameSelected runs while points is still the empty initial list, so it returns at once
-        /// and the default scale and translation stay in effect until a later frame call.
+        /// The points are taken first, so the view opens framed to the profile.
         /// </summary>
         public ProfileCurveEditor(Rect rect, List<Vector2> arr, bool clamped)
         {
             clampedCurve = clamped;
-            FrameSelected(rect);
             points = arr;
+            FrameSelected(rect);
         }
 
         public Color curveColor
@@ -509,9 +508,9 @@ namespace EasyRoads3DEditor
                     Handles.color = Color.black;
                 }
             }
-            // A point lying exactly at the origin counts as unset here, so a closed curve that
-            // starts or ends at (0,0) draws no closing segment.
-            if (closed && firstPoint != Vector3.zero && lastPoint != Vector3.zero)
+            // A closed curve of three or more points draws the segment from its last point back to
+            // its first.
+            if (closed && points.Count > 2)
             {
                 Handles.DrawLine(transform.MultiplyPoint(firstPoint), transform.MultiplyPoint(lastPoint));
             }

@@ -332,8 +332,7 @@ namespace EasyRoads3DEditor
 
             EditorGUILayout.BeginHorizontal();
             GUILayout.Label("Object name", GUILayout.Width(125));
-            // Edits the name in roadObjects only. The ODODDQQO name is not changed in
-            // UpdateObjectParams.
+            // Edits the name in roadObjects. UpdateObjectParams stores it in the ODODDQQO.
             roadObjects[selectedObject] = GUILayout.TextField(roadObjects[selectedObject], GUILayout.Width(150));
             EditorGUILayout.EndHorizontal();
             EditorGUILayout.BeginHorizontal();
@@ -944,6 +943,7 @@ namespace EasyRoads3DEditor
         public static void UpdateObjectParams(int num)
         {
             ODODDQQO soo = sideObjects[num];
+            soo.name = roadObjects[num];
             soo.objectType = objectType;
             soo.ODOQDCDDOD = AssetDatabase.AssetPathToGUID(AssetDatabase.GetAssetPath(m_go));
             soo.ODCQCOODDO = AssetDatabase.AssetPathToGUID(AssetDatabase.GetAssetPath(m_Startgo));
