@@ -38,16 +38,18 @@ namespace RoadEditor.Tests
 		}
 
 		[Fact]
-		public void TheEditorOpensFramedToTheProfile()
+		public void TheGeometryWindowOpensFramedToTheProfile()
 		{
-			List<Vector2> points = new List<Vector2> { new Vector2(10, 10), new Vector2(12, 11) };
-			ProfileCurveEditor editor = new ProfileCurveEditor(rect, points, false);
+			ODODDQQO so = new ODODDQQO();
+			so.nodeList.AddRange(new[] { new Vector2(10, 10), new Vector2(12, 11) });
 
-			foreach (Vector2 p in points)
+			GeometryWindow.Open(0, so, null);
+
+			foreach (Vector2 p in so.nodeList)
 			{
-				Vector3 shown = editor.transform.MultiplyPoint(p);
-				Assert.InRange(shown.x, 0, rect.width);
-				Assert.InRange(shown.y, 0, rect.height);
+				Vector3 shown = ODCQCQQQQC.so_editor.transform.MultiplyPoint(p);
+				Assert.InRange(shown.x, 0, 500);
+				Assert.InRange(shown.y, 0, 500);
 			}
 		}
 
