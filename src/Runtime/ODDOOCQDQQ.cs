@@ -117,15 +117,16 @@ namespace EasyRoads3D
 					trees.AddRange(terrain.terrainData.treeInstances);
 				}
 				float length = 0;
-				for (int i = 0; i < nodes.Count - 1; i++)
+				for (int n = 0; n < nodes.Count - 1; n++)
 				{
-					length += Vector3.Distance(nodes[i].position, nodes[i + 1].position);
+					length += Vector3.Distance(nodes[n].position, nodes[n + 1].position);
 				}
+				// The segment holding distance d, and the distance at its start; d only grows, so the
+				// walk along the segments goes on from where the last place left it.
+				int i = 0;
+				float start = 0;
 				for (float d = 0; d <= length + 0.001f; d += so.m_distance)
 				{
-					// The segment holding distance d, and the point at d on it.
-					int i = 0;
-					float start = 0;
 					while (i < nodes.Count - 2 && start + Vector3.Distance(nodes[i].position, nodes[i + 1].position) < d)
 					{
 						start += Vector3.Distance(nodes[i].position, nodes[i + 1].position);
