@@ -16,7 +16,11 @@ namespace EasyRoads3DEditor
 			GeometryWindow window = (GeometryWindow)EditorWindow.GetWindow(typeof(GeometryWindow));
 			// The editor works on a copy, since ODCQCQQQQC.OODQDCODDC clears so.nodeList before it
 			// adds the editor's points.
-			window.editor = new ProfileCurveEditor(curveRect, new List<Vector2>(so.nodeList), false);
+			// A profile saved closed repeats its first node at the end; it opens closed, without it.
+			List<Vector2> points = new List<Vector2>(so.nodeList);
+			bool closed = points.Count > 2 && points[points.Count - 1] == points[0];
+			if (closed) points.RemoveAt(points.Count - 1);
+			window.editor = new ProfileCurveEditor(curveRect, points, false) { closed = closed };
 			ODCQCQQQQC.OQCOODDQQO(index, so, traceObject, window.editor);
 		}
 

@@ -25,6 +25,10 @@ namespace EasyRoads3DEditor
 
 		void OnEnable()
 		{
+			// The manager starts as a fresh editor finds it, not as the last window left it.
+			SideObjectEditor.roadObjects = null;
+			SideObjectEditor.newObjectFlag = false;
+			SideObjectEditor.duplicateObjectFlag = false;
 			SideObjectEditor.Init();
 			// The terrain tree popup lists the active terrain's tree prototypes after "None", as
 			// OQDOCCDCDD.OOCQQOOQCQ counts them.

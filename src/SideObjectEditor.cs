@@ -83,8 +83,9 @@ namespace EasyRoads3DEditor
         /// </summary>
         private static bool hasChanges;
         /// <summary>
-        /// Set when a create or duplicate dialog starts and cleared in InitObject. While it is
-        /// true, Update Scene stays disabled.
+        /// Set when a create or duplicate dialog starts and cleared when AddObject or
+        /// DuplicateObject closes it, or in InitObject. While it is true, Update Scene stays
+        /// disabled.
         /// </summary>
         private static bool dialogOpen; 
         /// <summary>
@@ -714,6 +715,7 @@ namespace EasyRoads3DEditor
             // switches the panel to the full editor.
             objectname = "";
             newObjectFlag = false;
+            dialogOpen = false;
         }
 
         //-------------------------------------------------------------
@@ -753,6 +755,7 @@ namespace EasyRoads3DEditor
             sideObjects.Add(soo);
             objectname = "";
             duplicateObjectFlag = false;
+            dialogOpen = false;
             // Skips the GUI.changed caused by the form closing, so the duplicate does not start
             // out marked as edited.
             trackChanges = false;
@@ -765,7 +768,7 @@ namespace EasyRoads3DEditor
         //-------------------------------------------------------------
         //save side objects
         //-------------------------------------------------------------
-        public static void SaveObjects()
+        public static void SaveObjects(string path = null)
         {
             System.Text.StringBuilder str = new System.Text.StringBuilder();
             ODODDQQO soo;
@@ -801,7 +804,15 @@ namespace EasyRoads3DEditor
                 // ToString.
                 str.Append(soo.name + "|" + soo.id + "|" + soo.objectType.ToString() + "|" + soo.ODOQDCDDOD + "|" + soo.textureGUID + "|" + soo.m_distance + "|" + soo.uvx.ToString() + "|" + soo.uvy.ToString()+ "|" + soo.position.ToString()+"|"+ soo.splinePosition.ToString() + "|" + soo.selectedRotation.ToString() + "|" + NodesToString(soo.nodeList)+"|" + soo.ODCQCOODDO+"|"+ soo.OCQQDQCQOO + "|" + soo.align + "|" +soo.weld + "|" + soo.combine + "|" + soo.ODOQDOQQOQ + "|" + soo.uvType + "|" + soo.markerActive + "|" + soo.childOrder + "|" + soo.sidewaysOffset + "|" + soo.density + "|" + pgo + "|" + psgo + "|" + pego + "|" + pmat + "|" + soo.terrainTree + "|" + soo.minScale + "|" + soo.maxScale + "|" + soo.xPosition + "|" + soo.yPosition + "|" + soo.oldSidwaysDistance + "|" + soo.sidewaysDistanceUpdate + "\n");
             }
-            OOOODDDDDQ.OOOCQCQODQ(str, true);
+            // Without a path they go to the log; ExportObjects gives the file chosen.
+            if (path == null)
+            {
+                OOOODDDDDQ.OOOCQCQODQ(str, true);
+            }
+            else
+            {
+                File.WriteAllText(path, str.ToString());
+            }
         }
 
         //-------------------------------------------------------------
@@ -1106,7 +1117,7 @@ namespace EasyRoads3DEditor
             mat = (Material)AssetDatabase.LoadAssetAtPath("Assets/Standard Assets/Water (Pro Only)/Water3/Sources/Materials/Water3.mat", typeof(Material));
             if (mat != null)
             {
-                mats.Add("Water 3");
+                mats.Add("Water3");
             }
             if (mats.Count == 0)
             {
@@ -1173,6 +1184,12 @@ namespace EasyRoads3DEditor
 
         public static void ExportObjects()
         {
+            string path = EditorUtility.SaveFilePanel("Export Side Objects", "", "sideObjects", "er3dObjects");
+            // A cancelled panel gives "", and nothing is written.
+            if (path != "")
+            {
+                SaveObjects(path);
+            }
         }
     }
 }

@@ -136,6 +136,12 @@ namespace UnityEditor
 		{
 			return EditorHost.FilePanelPath;
 		}
+
+		/// <summary>The path the host gave, or "" as for a cancelled panel.</summary>
+		public static string SaveFilePanel(string title, string directory, string defaultName, string extension)
+		{
+			return EditorHost.FilePanelPath;
+		}
 	}
 
 	public static class EditorStyles

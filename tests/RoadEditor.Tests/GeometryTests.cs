@@ -85,6 +85,21 @@ namespace RoadEditor.Tests
 		}
 
 		[Fact]
+		public void AProfileSavedClosedOpensClosedAndSavesAsItWas()
+		{
+			ODODDQQO so = new ODODDQQO();
+			so.nodeList.AddRange(Triangle().Append(new Vector2(0, 0)));
+
+			GeometryWindow.Open(0, so, null);
+			Assert.True(ODCQCQQQQC.so_editor.closed);
+			Assert.Equal(Triangle(), ODCQCQQQQC.so_editor.points);
+
+			EditorHost.Press("Save");
+			EditorHost.Pass(EditorHost.Windows.OfType<GeometryWindow>().Single());
+			Assert.Equal(Triangle().Append(new Vector2(0, 0)), so.nodeList);
+		}
+
+		[Fact]
 		public void ANewTraceObjectIsTracedOnTheChosenAxis()
 		{
 			GameObject wall = new GameObject("Wall");

@@ -34,9 +34,6 @@ namespace RoadEditor.Tests
 			Directory.SetCurrentDirectory(folder);
 			ODDDCQCOQO0.DoDestroy();
 			SideObjectEditor.sideObjects.Clear();
-			SideObjectEditor.roadObjects = null;
-			SideObjectEditor.newObjectFlag = false;
-			SideObjectEditor.duplicateObjectFlag = false;
 		}
 
 		public void Dispose()

@@ -131,6 +131,68 @@ namespace RoadEditor.Tests
 		}
 
 		[Fact]
+		public void ReopeningTheWindowStartsTheManagerAfresh()
+		{
+			RoadEditorWindow window = OpenWindow();
+			EditorHost.Pass(window.DrawTools);
+			EditorHost.Enter("Object name", "Posts");
+			EditorHost.Press("Continue");
+			EditorHost.Pass(window.DrawTools);
+			window.Close();
+			OpenWindow().Close();
+			Assert.Equal(new[] { "none" }, SideObjectEditor.roadObjects);
+
+			Save(new ODODDQQO { name = "A" }, new ODODDQQO { name = "B" });
+			foreach (string button in new[] { "Create New Object", "Duplicate Object" })
+			{
+				window = OpenWindow();
+				EditorHost.Press(button);
+				EditorHost.Pass(window.DrawTools);
+				window.Close();
+				window = OpenWindow();
+				EditorHost.Pass(window.DrawTools);
+				window.Close();
+				Assert.Contains("TextField [Object name]: A", EditorHost.Lines);
+				Assert.Equal(new[] { "A", "B" }, SideObjectEditor.roadObjects);
+			}
+		}
+
+		[Fact]
+		public void UpdateSceneIsEnabledForANewOrDuplicatedObjectAfterAnEdit()
+		{
+			Save(new ODODDQQO { name = "Posts" });
+			RoadEditorWindow window = OpenWindow();
+			foreach (string button in new[] { "Create New Object", "Duplicate Object" })
+			{
+				EditorHost.Press(button);
+				EditorHost.Pass(window.DrawTools);
+				EditorHost.Enter("Object name", button);
+				EditorHost.Press("Continue");
+				EditorHost.Pass(window.DrawTools);
+				EditorHost.Enter("Distance", 5f);
+				EditorHost.Pass(window.DrawTools);
+				Assert.Contains("Button: Update Scene", EditorHost.Lines);
+			}
+		}
+
+		[Fact]
+		public void ExportedSideObjectsImportThroughTheWindow()
+		{
+			Save(new ODODDQQO { name = "Posts", m_distance = 7 });
+			RoadEditorWindow window = OpenWindow();
+
+			SideObjectEditor.ExportObjects();
+			Assert.Single(Directory.GetFileSystemEntries("."));
+			EditorHost.FilePanelPath = "exported.er3dObjects";
+			SideObjectEditor.ExportObjects();
+			EditorHost.Press("Import Objects");
+			EditorHost.Pass(window.DrawTools);
+
+			Assert.Equal(new[] { "Posts", "Posts" }, SideObjectEditor.roadObjects);
+			Assert.Equal(7, SideObjectEditor.sideObjects[1].m_distance);
+		}
+
+		[Fact]
 		public void SaveObjectsClosesTheWindow()
 		{
 			Save(new ODODDQQO { name = "Posts" });

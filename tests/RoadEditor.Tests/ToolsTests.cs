@@ -28,17 +28,21 @@ namespace RoadEditor.Tests
 			Assert.Equal(new[] { "None Available!" }, SideObjectEditor.GetWaterScripts());
 
 			string material = "Assets/Standard Assets/Water (Basic)/Sources/Materials/Daylight Simple Water.mat";
+			string water3 = "Assets/Standard Assets/Water (Pro Only)/Water3/Sources/Materials/Water3.mat";
 			string script = "Assets/Standard Assets/Water (Pro Only)/Water3/Sources/Scripts/Water3.cs";
-			foreach (string path in new[] { material, script })
+			foreach (string path in new[] { material, water3, script })
 			{
 				Directory.CreateDirectory(Path.GetDirectoryName(path));
 				File.WriteAllText(path, "");
 			}
 
-			Assert.Equal(new[] { "Daylight Simple Water" }, SideObjectEditor.GetWaterMaterials());
+			Assert.Equal(new[] { "Daylight Simple Water", "Water3" }, SideObjectEditor.GetWaterMaterials());
 			Assert.Equal(new[] { "Water3" }, SideObjectEditor.GetWaterScripts());
-			Assert.Equal("Daylight Simple Water", SideObjectEditor.GetWaterMaterial("Daylight Simple Water").name);
-			Assert.Null(SideObjectEditor.GetWaterMaterial("Water3"));
+			foreach (string name in SideObjectEditor.GetWaterMaterials())
+			{
+				Assert.Equal(name, SideObjectEditor.GetWaterMaterial(name).name);
+			}
+			Assert.Null(SideObjectEditor.GetWaterMaterial("Nighttime Water Pro"));
 		}
 	}
 }
