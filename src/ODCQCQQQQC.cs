@@ -32,15 +32,8 @@ namespace EasyRoads3DEditor
 			{
 				if (EditorUtility.DisplayDialog("Geometry Editor", "Would you like to save the changes made to this object", "yes","no"))
 				{
-					so.nodeList.Clear();
-					so.nodeList.AddRange(so_editor.points);
-					
-					// A closed shape is saved with its first node repeated at the end, in
-					// so.nodeList only.
-					if (so_editor.closed)
-					{
-						so.nodeList.Add(so_editor.points[0]);
-					}
+					// Saved as the Save button saves it.
+					OODQDCODDC();
 				}		
 				
 				
