@@ -118,6 +118,9 @@ namespace EasyRoads3DEditor {
 							for (int v=0; v<(iter*2); v++) {
 								int leftX =   wPos/accuracy  + u-iter;
 								int leftZ =   hPos/accuracy + v-iter;
+								if (leftX < 0 || leftZ < 0 || leftX >= terrainData.heightmapWidth || leftZ >= terrainData.heightmapHeight) {
+									continue;
+								}
 								
 								float currentHeight = resultingHeights[leftZ,leftX];
 								float targetHeight = ODOQDDCOQD.OQDOCDDOOQ(leftX, leftZ, terrainData);
@@ -161,7 +164,8 @@ namespace EasyRoads3DEditor {
 			Vector3 upDirection2 = tarDirection;
 			tarDirection.y = 0;
 			camerAngleY = Vector3.Angle(tarDirection, upDirection2);
-			if (tarDirection.y < 0){
+			// A positive pitch looks down, so a rising direction looks up.
+			if (upDirection2.y > 0){
 				camerAngleY = camerAngleY * -1;
 			}
 			tarEuler = new Vector3(camerAngleY, angle, 0);

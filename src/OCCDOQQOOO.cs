@@ -2212,8 +2212,9 @@ namespace EasyRoads3DEditor
             {
                 var treeInstance = OODDDQQDOD.treeInstances[i];
                 Vector3 position = treeInstance.position;
-                int num = Mathf.RoundToInt(position.x * mapWidth);
-                int num2 = Mathf.RoundToInt(position.z * mapHeight);
+                // A tree on the far edge rounds to the last cell.
+                int num = Math.Min(Mathf.RoundToInt(position.x * mapWidth), mapWidth - 1);
+                int num2 = Math.Min(Mathf.RoundToInt(position.z * mapHeight), mapHeight - 1);
                 if (ODQDCQQOCQ[num, num2] == 0f && OQODCDOQQD[num, num2] == 0f)
                 {
                     list.Add(treeInstance);

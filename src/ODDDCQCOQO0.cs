@@ -318,6 +318,11 @@ Debug.Log( "Debug: d10 result 3" );   }
    if ((roadObject == (UnityEngine.GameObject) null)) {
    UnityEditor.EditorUtility.DisplayDialog( "Alert", "Please select the source GameObject first!", "Close" );
 
+   // The horizontal group and both areas are closed before the pass ends here.
+   UnityEditor.EditorGUILayout.EndHorizontal();
+   GUILayout.EndArea();
+   GUILayout.EndArea();
+
    return ;
    }
 
@@ -325,6 +330,10 @@ Debug.Log( "Debug: d10 result 3" );   }
 
    if ((meshFilter == (UnityEngine.MeshFilter) null)) {
    UnityEditor.EditorUtility.DisplayDialog( "Alert", "The selected source GameObject does not have a MeshFilter attached!", "Close" );
+
+   UnityEditor.EditorGUILayout.EndHorizontal();
+   GUILayout.EndArea();
+   GUILayout.EndArea();
 
    return ;
    }
@@ -339,9 +348,9 @@ Debug.Log( "Debug: d10 result 3" );   }
   UnityEditor.EditorGUILayout.BeginHorizontal();
   GUILayout.Label( " ", GUILayout.Width( 150.0F) );
 
-  if (GUILayout.Button( "Smooth terrain", UnityEditor.EditorStyles.toolbarButton, GUILayout.Width( 125.0F))) {
-   // Smoothing reuses the masks built by the last Process run, with the same map size and
-   // accuracy.
+  // Smoothing reuses the masks built by the last Process run, with the same map size and
+  // accuracy, so without a terrain or such a run it does nothing.
+  if (GUILayout.Button( "Smooth terrain", UnityEditor.EditorStyles.toolbarButton, GUILayout.Width( 125.0F)) && terrain != (UnityEngine.Object) null && surroundMask != null) {
    UnityEditor.Undo.RegisterUndo( terrain.terrainData, "Terrain height changes" );
 
   OCCCCCOQOD.OQCQQDCQCO( ref terrain, surroundMask, surroundAlpha, mapWidth, mapHeight, accuracy );
@@ -567,8 +576,8 @@ Debug.Log( "Debug: d10 result 3" );   }
  int iskips = 0;
 
   foreach ( EasyRoads3D.tPoint po in pointList ) {
-   // Only the upper end of the flat index is checked here.
-   if ( po.z * mapWidth + po.x < imageData.Length ) {
+   // Scan cells past the terrain's edges are skipped.
+   if ( po.x >= 0 && po.x < mapWidth && po.z >= 0 && po.z < mapHeight ) {
    UnityEngine.RaycastHit hit2;
 
    UnityEngine.Vector3 p2;
@@ -583,7 +592,7 @@ Debug.Log( "Debug: d10 result 3" );   }
 
     // Each ray starts at the terrain's top height and travels down that same distance, so it
     // reaches terrain level.
-    p2.y = terrainData.size.y;
+    p2.y = terrain.gameObject.transform.position.y + terrainData.size.y;
 
     float mdist = terrainData.size.y;
 
@@ -660,13 +669,14 @@ Debug.Log( "Debug: d10 result 3" );   }
   int startInt = 0;
 
   if (aType == 0) {
-  // The distance is converted to a whole number of cells. For example, 5 m / 0.977 m rounds up to
-  // 6, which gives a 13-cell stamp and an indentRange of 8.
-  startInt = UnityEngine.Mathf.RoundToInt( UnityEngine.Mathf.Ceil( indentDistance / cellSizeX ) );
+  // The distance is converted to a whole number of work-map cells, accuracy to a heightmap cell.
+  // For example, 5 m / 0.977 m at accuracy 1 rounds up to 6, which gives a 13-cell stamp and an
+  // indentRange of 8.
+  startInt = UnityEngine.Mathf.RoundToInt( UnityEngine.Mathf.Ceil( indentDistance * accuracy / cellSizeX ) );
 
   indentRange = startInt + 2;
   } else {
-  startInt = UnityEngine.Mathf.RoundToInt( UnityEngine.Mathf.Ceil( surroundingDistance / cellSizeX ) );
+  startInt = UnityEngine.Mathf.RoundToInt( UnityEngine.Mathf.Ceil( surroundingDistance * accuracy / cellSizeX ) );
 
   surroundRange = startInt + 2;
   }

@@ -195,11 +195,11 @@ public class ODOQDDCOQD:MonoBehaviour
 	/// <summary>
 	/// Fills only a cross through the centre, falling linearly toward the edge; every other cell
 	/// stays 0. For brushsize 5, offset is 2 and add is 1/3, so one arm reads 1, 0.667, 0.333. Odd
-	/// sizes keep the cross symmetric.
+	/// sizes keep the cross symmetric; an even size leaves its last row and column empty.
 	/// </summary>
 	public static float[,] OCQCCQCODC(int brushsize)
 	{
-		int offset= Mathf.RoundToInt((brushsize*1.0f-1.0f)/2.0f);
+		int offset= Mathf.FloorToInt((brushsize*1.0f-1.0f)/2.0f);
 		float[,] newArray=new float[brushsize,brushsize];
 		newArray[offset, offset]=1f;
 		float add=1f/(offset+1);

@@ -110,7 +110,7 @@ namespace EasyRoads3DEditor {
 				for (int h=0; h<OQDOQCDQDO*2; h++) {
 					int wP = wPos-OQDOQCDQDO+w;
 					int hP = hPos-OQDOQCDQDO+h;
-					if (ODQDCQQOCQ[wP,hP] != 0) {
+					if (wP >= 0 && hP >= 0 && wP < ODQDCQQOCQ.GetLength(0) && hP < ODQDCQQOCQ.GetLength(1) && ODQDCQQOCQ[wP,hP] != 0) {
 						float dist = Vector2.Distance(new Vector2(wP*1.0f, hP*1.0f), location);
 						if (dist < shortest) {
 							shortest = dist;

@@ -339,7 +339,8 @@ namespace EasyRoads3DEditor
         public int FindInsertNode(Vector2 mousePos)
         {
             float minDist = float.PositiveInfinity;
-            int minDistNodeIndex = -1;
+            // Without a segment the point goes at the end.
+            int minDistNodeIndex = points.Count;
             for (int i = 0; i < points.Count - 1; i++)
             {
                 Vector2 v1 = points[i];

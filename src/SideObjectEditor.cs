@@ -259,9 +259,10 @@ namespace EasyRoads3DEditor
                     List<ODODDQQO> sos = new List<ODODDQQO>();
                     List<string> namesIni = new List<string>();
 
-                    StreamReader sr = File.OpenText(path);
-                    sos = ODDOOCQDQQ.OOCDDCOQOC(sr,false);
-                    sr.Close();
+                    using (StreamReader sr = File.OpenText(path))
+                    {
+                        sos = ODDOOCQDQQ.OOCDDCOQOC(sr,false);
+                    }
 
                     // Never set to false in this method, so the else branch always runs after a
                     // file is read.
@@ -596,7 +597,8 @@ namespace EasyRoads3DEditor
                 hasChanges = false;
                 returnType = 3;
             }
-            GUI.enabled = true;
+            // Delete Object and Save Objects need a stored object selected.
+            GUI.enabled = !(newObjectFlag || duplicateObjectFlag || sideObjects.Count == 0);
 
             GUILayout.Space(205);
             if (GUILayout.Button("Delete Object", EditorStyles.toolbarButton, GUILayout.Width(125)))
@@ -656,6 +658,7 @@ namespace EasyRoads3DEditor
                 strVar = "destroy";
                 returnType = 4;
             }
+            GUI.enabled = true;
             
             GUILayout.Space(13);
             EditorGUILayout.EndHorizontal();

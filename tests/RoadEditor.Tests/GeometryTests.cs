@@ -38,6 +38,17 @@ namespace RoadEditor.Tests
 		}
 
 		[Fact]
+		public void ACtrlDoubleClickOnAProfileWithoutASegmentAddsThePoint()
+		{
+			ProfileCurveEditor editor = new ProfileCurveEditor(rect, new List<Vector2> { new Vector2(0, 0) }, false);
+
+			Send(editor, new Event { type = EventType.MouseDown, clickCount = 2, control = true, mousePosition = editor.transform.MultiplyPoint(new Vector2(1, 1)) });
+
+			Assert.Equal(2, editor.points.Count);
+			Assert.True(Vector2.Distance(new Vector2(1, 1), editor.points[1]) < 0.001f);
+		}
+
+		[Fact]
 		public void TheGeometryWindowOpensFramedToTheProfile()
 		{
 			ODODDQQO so = new ODODDQQO();

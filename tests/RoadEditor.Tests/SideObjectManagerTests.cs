@@ -176,6 +176,26 @@ namespace RoadEditor.Tests
 		}
 
 		[Fact]
+		public void DeleteObjectIsDisabledWhileNoStoredObjectIsSelected()
+		{
+			RoadEditorWindow window = OpenWindow();
+			EditorHost.Press("Delete Object");
+			EditorHost.Pass(window.DrawTools);
+			Assert.Contains("Button: Delete Object (disabled)", EditorHost.Lines);
+
+			Save(new ODODDQQO { name = "Posts" });
+			window.Close();
+			window = OpenWindow();
+			EditorHost.Press("Create New Object");
+			EditorHost.Pass(window.DrawTools);
+			EditorHost.Press("Delete Object");
+			EditorHost.Pass(window.DrawTools);
+
+			Assert.Single(SideObjectEditor.sideObjects);
+			Assert.Contains("Button: Export Terrain", EditorHost.Lines);
+		}
+
+		[Fact]
 		public void ExportedSideObjectsImportThroughTheWindow()
 		{
 			Save(new ODODDQQO { name = "Posts", m_distance = 7 });

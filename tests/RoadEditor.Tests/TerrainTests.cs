@@ -27,9 +27,10 @@ namespace RoadEditor.Tests
 
 		float[,] Heights() { return terrain.terrainData.GetHeights(0, 0, 33, 33); }
 
-		void Process(bool trees, bool detail)
+		void Process(bool trees, bool detail, int accuracy = 1)
 		{
 			EditorHost.Enter("Road Height", 50f);
+			EditorHost.Enter("Accuracy level", accuracy);
 			EditorHost.Enter("Remove Trees", trees);
 			EditorHost.Enter("Remove Detail", detail);
 			EditorHost.Press("Process terrain");
@@ -69,7 +70,8 @@ namespace RoadEditor.Tests
 			td.treePrototypes = new[] { new TreePrototype() };
 			TreeInstance underRoad = new TreeInstance { position = new Vector3(11 / 33f, 0, 10 / 33f) };
 			TreeInstance far = new TreeInstance { position = new Vector3(28 / 33f, 0, 28 / 33f) };
-			td.treeInstances = new[] { underRoad, far };
+			TreeInstance onTheEdge = new TreeInstance { position = new Vector3(1, 0, 1) };
+			td.treeInstances = new[] { underRoad, far, onTheEdge };
 			td.SetDetailResolution(33, 8);
 			td.detailPrototypes = new[] { new DetailPrototype() };
 			int[,] detail = new int[33, 33];
@@ -78,7 +80,7 @@ namespace RoadEditor.Tests
 			td.SetDetailLayer(0, 0, 0, detail);
 
 			Process(true, false);
-			Assert.Equal(new[] { far.position }, td.treeInstances.Select(t => t.position));
+			Assert.Equal(new[] { far.position, onTheEdge.position }, td.treeInstances.Select(t => t.position));
 			Assert.Equal(1, td.GetDetailLayer(0, 0, 33, 33, 0)[10, 11]);
 
 			td.treeInstances = new[] { underRoad, far };
@@ -121,6 +123,53 @@ namespace RoadEditor.Tests
 			for (int z = 0; z < 33; z++)
 				for (int x = 0; x < 33; x++)
 					if (Outside(x, z)) Assert.Equal(before[z, x], after[z, x]);
+		}
+
+		[Fact]
+		public void AnIndentKeepsItsWidthInMetresAtAHigherAccuracy()
+		{
+			Process(true, true, 2);
+
+			Assert.Equal(0.1f, Heights()[10, 8], 4); // 2 m beside the road
+		}
+
+		[Fact]
+		public void ARoadOverTheTerrainsEdgeIsLevelledAndSmoothedUpToTheEdge()
+		{
+			ODDDCQCOQO0.DoDestroy();
+			Selection.activeGameObject = MakeStrip("Edge road", -4, 2, 8, 14, 1.5f);
+			EditorHost.Pass(ODDDCQCOQO0.OQQOOCQDQD);
+
+			Process(true, true);
+			Assert.Equal(0.1f, Heights()[10, 0], 4);
+			EditorHost.Press("Smooth terrain");
+			EditorHost.Pass(ODDDCQCOQO0.OQQOOCQDQD);
+			Assert.Equal(0.1f, Heights()[10, 1], 4);
+		}
+
+		[Fact]
+		public void SmoothTerrainWithoutATerrainOrAnEarlierProcessChangesNothing()
+		{
+			Process(true, true);
+			float[,] before = Heights();
+			EditorHost.Enter("Terrain", null);
+			EditorHost.Pass(ODDDCQCOQO0.OQQOOCQDQD);
+			EditorHost.Press("Smooth terrain");
+			EditorHost.Pass(ODDDCQCOQO0.OQQOOCQDQD);
+			Assert.Equal(before, Heights());
+
+			ODDDCQCOQO0.DoDestroy();
+			EditorHost.Press("Smooth terrain");
+			EditorHost.Pass(ODDDCQCOQO0.OQQOOCQDQD);
+			Assert.Equal(before, Heights());
+		}
+
+		[Fact]
+		public void AnEvenSurroundBrushFitsItsSize()
+		{
+			float[,] brush = ODOQDDCOQD.OCQCCQCODC(4);
+
+			Assert.Equal(new float[,] { { 0, 0.5f, 0, 0 }, { 0.5f, 1, 0.5f, 0 }, { 0, 0.5f, 0, 0 }, { 0, 0, 0, 0 } }, brush);
 		}
 
 		[Fact]
