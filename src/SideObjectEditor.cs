@@ -573,7 +573,9 @@ namespace EasyRoads3DEditor
             GUILayout.Space(295);
 
             //disactivate button
-            if (newObjectFlag || duplicateObjectFlag || sideObjects.Count == 0)
+            // Update Scene, Delete Object and Save Objects need a stored object selected.
+            bool noStoredObject = newObjectFlag || duplicateObjectFlag || sideObjects.Count == 0;
+            if (noStoredObject)
             {
                 GUI.enabled = false;
             }
@@ -597,8 +599,7 @@ namespace EasyRoads3DEditor
                 hasChanges = false;
                 returnType = 3;
             }
-            // Delete Object and Save Objects need a stored object selected.
-            GUI.enabled = !(newObjectFlag || duplicateObjectFlag || sideObjects.Count == 0);
+            GUI.enabled = !noStoredObject;
 
             GUILayout.Space(205);
             if (GUILayout.Button("Delete Object", EditorStyles.toolbarButton, GUILayout.Width(125)))
