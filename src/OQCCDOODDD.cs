@@ -192,7 +192,10 @@ namespace EasyRoads3DEditor
 						{
 							if (detailLayer[k, j] != 0)
 							{
-								if (ODQDCQQOCQ[j, k] > 0f || OQODCDOQQD[j, k] > 0f)
+								// The masks are supersampled by the accuracy; take the cell under this detail cell.
+								int x = j * ODQDCQQOCQ.GetLength(0) / detailResolution;
+								int y = k * ODQDCQQOCQ.GetLength(1) / detailResolution2;
+								if (ODQDCQQOCQ[x, y] > 0f || OQODCDOQQD[x, y] > 0f)
 								{
 									detailLayer[k, j] = 0;
 									num++;

@@ -88,6 +88,11 @@ namespace RoadEditor.Tests
 			Assert.Equal(2, td.treeInstances.Length);
 			Assert.Equal(0, td.GetDetailLayer(0, 0, 33, 33, 0)[10, 11]);
 			Assert.Equal(1, td.GetDetailLayer(0, 0, 33, 33, 0)[28, 28]);
+
+			td.SetDetailLayer(0, 0, 0, detail);
+			Process(false, true, 2);
+			Assert.Equal(0, td.GetDetailLayer(0, 0, 33, 33, 0)[10, 11]);
+			Assert.Equal(1, td.GetDetailLayer(0, 0, 33, 33, 0)[28, 28]);
 		}
 
 		[Fact]
